@@ -1,0 +1,56 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Models
+{
+    /// <summary>
+    /// Конфигурация
+    /// </summary>
+    [SuppressMessage("ReSharper", "UnusedAutoPropertyAccessor.Global")]
+    public class Config
+    {
+        /// <summary>
+        /// Идентификатор потока ветви
+        /// </summary>
+        public long StreamId { get; set; }
+
+        /// <summary>
+        /// Ключ ветви
+        /// </summary>
+        public string StreamKey { get; set; }
+
+        /// <summary>
+        /// Адрес БД
+        /// </summary>
+        public string Host { get; set; }
+
+        /// <summary>
+        /// Порт БД
+        /// </summary>
+        public int Port { get; set; } = 1433;
+
+        /// <summary>
+        /// Логин
+        /// </summary>
+        public string Login { get; set; }
+
+        /// <summary>
+        /// Пароль
+        /// </summary>
+        public string Password { get; set; }
+
+        /// <summary>
+        /// Имя БД
+        /// </summary>
+        public string DbName { get; set; } = "HPSM_integration";
+
+        /// <summary>
+        /// Размер пакета (кол-во объектов обрабатываемых за раз)
+        /// </summary>
+        public int BatchSize { get; set; } = 1000;
+
+        /// <summary>
+        /// Идентификатор пользовательского пространства
+        /// </summary>
+        public long UserspaceId { get; set; }
+    }
+}

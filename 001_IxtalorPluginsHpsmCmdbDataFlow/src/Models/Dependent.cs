@@ -1,0 +1,33 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Models
+{
+    /// <summary>
+    /// Нижестоящие КЕ
+    /// </summary>
+    [SuppressMessage("ReSharper", "UnusedAutoPropertyAccessor.Global")]
+    public class Dependent
+    {
+        /// <summary>
+        /// Конструктор
+        /// </summary>
+        public Dependent(string id, string name)
+        {
+            id = id.Trim();
+            name = name.Trim();
+            
+            Id = id;
+            Name = name;
+        }
+
+        /// <summary>
+        /// Уникальный ID КЕ
+        /// </summary>
+        public string Id { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Наименование (Код поиска)
+        /// </summary>
+        public string Name { get; set; } = string.Empty;
+    }
+}
