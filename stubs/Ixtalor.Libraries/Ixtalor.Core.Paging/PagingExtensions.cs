@@ -15,8 +15,7 @@ namespace Ixtalor.Core.Paging.Extensions
         /// <param name="uri">Адрес запроса.</param>
         public static string GetUri(this PagingModel paging, string uri)
         {
-            var separator = uri.Contains('?') ? "&" : "?";
-            return $"{uri}{separator}perPage={paging.PerPage}";
+            return $"{uri}?perPage={paging.PerPage}";
         }
     }
 }
