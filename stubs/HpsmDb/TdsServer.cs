@@ -114,21 +114,21 @@ namespace HpsmDb
         private static async Task WriteMessage(Stream stream, byte[] message)
         {
             byte packetId = 1;
-            for (var offset = 0; offset < message.Length || offset == 0; offset += PacketSize - 8)
+            var offset = 0;
+            do
             {
                 var length = Math.Min(PacketSize - 8, message.Length - offset);
-                var last = offset + length >= message.Length;
                 var packet = new byte[length + 8];
                 packet[0] = 0x04;
-                packet[1] = (byte)(last ? 0x01 : 0x00);
+                packet[1] = (byte)(offset + length == message.Length ? 0x01 : 0x00);
                 packet[2] = (byte)(packet.Length >> 8);
                 packet[3] = (byte)packet.Length;
                 packet[6] = packetId++;
                 Array.Copy(message, offset, packet, 8, length);
                 await stream.WriteAsync(packet);
-                if (last)
-                    break;
+                offset += length;
             }
+            while (offset < message.Length);
         }
 
         private static byte[] PreLogin()
