@@ -41,12 +41,12 @@ namespace HpsmCmdbDataFlow.Tests
         public void ModelsMissingRequiredValues_FailValidation_WithTheirMessages()
         {
             Assert.Equal(new[] { "Не указано краткое описание.", "Требуется указать Id интеграции с HPSM Service Desk" },
-                Validate(new IncidentPostViewModel { TemplateId = "TPL-01", Brief = "" }));
+                Validate(new IncidentPostViewModel { TemplateId = "TPL-01", Brief = "", Priority = 2 }));
             Assert.Equal(new[] { "Не указан ID события в системе Сервис-Монитор." },
                 Validate(new IncidentPutViewModel { TemplateId = "TPL-01" }));
             Assert.Equal(new[] { "Недопустимое значение начала временного интервала." },
                 Validate(new HpsmDeskIncidentFilterViewModel { DateStart = 0, DateEnd = 10 }));
-            Assert.Empty(Validate(new IncidentPostViewModel { TemplateId = "TPL-01", Brief = "Недоступен", ConnectorId = 1 }));
+            Assert.Empty(Validate(new IncidentPostViewModel { TemplateId = "TPL-01", Brief = "Недоступен", Priority = 2, ConnectorId = 1 }));
         }
 
         private static IEnumerable<string> Validate(object model)

@@ -12,19 +12,19 @@ namespace Ixtalor.Sm.Models.HpsmConnector.Api.Incidents
         /// ID события в системе Сервис-Монитор.
         /// </summary>
         [Required(ErrorMessage = "Не указан ID события в системе Сервис-Монитор.")]
-        public Guid EventId { get; set; }
+        public Guid? EventId { get; set; }
 
         /// <summary>
         /// ID триггера РСМ.
         /// </summary>
         [Required(ErrorMessage = "Не указан ID триггера РСМ.")]
-        public long TriggerRsmId { get; set; }
+        public long? TriggerRsmId { get; set; }
 
         /// <summary>
         /// ID КЕ триггера-инициатора события.
         /// </summary>
         [Required(ErrorMessage = "Не указан ID КЕ триггера-инициатора события.")]
-        public long ConfigItemId { get; set; }
+        public long? ConfigItemId { get; set; }
 
         /// <summary>
         /// Метка начала события.

@@ -32,7 +32,7 @@ namespace Ixtalor.Sm.Models.HpsmConnector.Api.Incidents
         /// ID приоритета
         /// </summary>
         [Required(ErrorMessage = "Не указан приоритет инцидента.")]
-        public int Priority { get; set; }
+        public int? Priority { get; set; }
 
         /// <summary>
         /// Тип регистрации инцидента
