@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using Ixtalor.Plugins.HpsmCmdbDataFlow.Configuration;
 
 namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Models
 {
@@ -41,12 +42,12 @@ namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Models
         /// <summary>
         /// Имя БД
         /// </summary>
-        public string DbName { get; set; } = "HPSM_integration";
+        public string DbName { get; set; } = Constants.DefaultDbName;
 
         /// <summary>
         /// Размер пакета (кол-во объектов обрабатываемых за раз)
         /// </summary>
-        public int BatchSize { get; set; } = 1000;
+        public int BatchSize { get; set; } = Constants.DefaultBatchSize;
 
         /// <summary>
         /// Идентификатор пользовательского пространства

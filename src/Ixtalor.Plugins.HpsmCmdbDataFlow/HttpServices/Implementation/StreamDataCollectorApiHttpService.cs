@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Options;
+using Ixtalor.Plugins.HpsmCmdbDataFlow.Configuration;
 using Ixtalor.Plugins.HpsmCmdbDataFlow.Models;
 using Newtonsoft.Json;
 
@@ -50,7 +51,7 @@ namespace Ixtalor.Plugins.HpsmCmdbDataFlow.HttpServices.Implementation
             // A fresh client per call lets the userspace header be added without affecting other
             // requests.
             using var httpClient = _httpClientFactory.CreateClient();
-            httpClient.DefaultRequestHeaders.TryAddWithoutValidation("X-Smon-Userspace-Id", userspaceId.ToString());
+            httpClient.DefaultRequestHeaders.TryAddWithoutValidation(Constants.UserspaceHeader, userspaceId.ToString());
 
             // The 30-second timeout comes only from this token; no run cancellation token reaches
             // this call.
