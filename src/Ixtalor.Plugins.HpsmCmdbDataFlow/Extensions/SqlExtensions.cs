@@ -22,7 +22,7 @@ namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Extensions
         public static string TryGetColumnName(this PropertyInfo prop)
         {
             // Пробуем получить имя колонки из атрибута
-            var columnAttribute = Attribute.GetCustomAttribute(prop, typeof(SqlColumnAttribute)) as SqlColumnAttribute;
+            var columnAttribute = prop.GetCustomAttribute<SqlColumnAttribute>();
 
             // Готовим необходимое имя колонки
             return columnAttribute?.Name ?? prop.Name;

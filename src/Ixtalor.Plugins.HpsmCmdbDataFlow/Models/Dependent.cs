@@ -13,11 +13,8 @@ namespace Ixtalor.Plugins.HpsmCmdbDataFlow.Models
         /// </summary>
         public Dependent(string id, string name)
         {
-            id = id.Trim();
-            name = name.Trim();
-            
-            Id = id;
-            Name = name;
+            Id = id.Trim();
+            Name = name.Trim();
         }
 
         /// <summary>
